@@ -888,9 +888,9 @@ namespace FSUIPCWinFormsApp1
             }
             if(A32NX_FCU_VS_MANAGED_FPA.Value!=0)
             {
-                // The sign of the value already held in the VS offset picks the rounding
-                // direction. A held value of exactly 0 matches neither branch, so 0 stays.
-                if(A32NX_AUTOPILOT_VS_SELECTED.Value>0)
+                // The sign of the angle read picks the rounding direction. An angle of 0 takes
+                // this branch and stores 0.
+                if(TempValue>=0)
                 {
                     // The small nudge away from zero guards the truncating cast against binary
                     // rounding. 1.3 can be stored as 1.2999999, and times 10 that gives 12.999999,
@@ -899,7 +899,7 @@ namespace FSUIPCWinFormsApp1
                     A32NX_AUTOPILOT_VS_SELECTED.Value = (short)((TempValue + 0.0000001) * 10.0);
                 }
 
-                if (A32NX_AUTOPILOT_VS_SELECTED.Value < 0)
+                if (TempValue < 0)
                 {
                     // Same nudge for negative angles. The cast truncates toward zero, so -1.3
                     // becomes -13 instead of -12.
@@ -924,8 +924,8 @@ namespace FSUIPCWinFormsApp1
                 // Process all the FSUIPC offset values, without this line you wont get new values for your offsets!
                 FSUIPCConnection.Process("ChangeCheck");
 
-                // Values other than 1–4 and 6 run no handler, and therefore no sync back to the
-                // panels either. Every ChangeCheck offset is still read on each tick whatever the
+                // Values other than 1–6 run no handler, and therefore no sync back to the panels
+                // either. Every ChangeCheck offset is still read on each tick whatever the
                 // aircraft.
                 if (AIRCRAFT_VERSION.Value == 1)
                 {
@@ -943,6 +943,10 @@ namespace FSUIPCWinFormsApp1
                 {
                     ASOBO_B787(sender);
 
+                }
+                else if (AIRCRAFT_VERSION.Value == 5)
+                {
+                    PMDG737ngx_SYNC(sender);
                 }
                 else if (AIRCRAFT_VERSION.Value == 6)
                 {
@@ -1098,6 +1102,8 @@ namespace FSUIPCWinFormsApp1
                 if (COMMAND_TO_EXIT.Value == 9)
                 {
                     ForceClose();
+                    // The connection is closed now, so nothing more runs in this tick.
+                    return;
                 }
             }
 
@@ -1247,7 +1253,7 @@ namespace FSUIPCWinFormsApp1
 
             if ((A32NX_QNH_BARO_SELECTOR_2).ValueChanged)
             {
-                SetLVAR("XMLVAR_Baro_Selector_HPA_1", A32NX_QNH_BARO_SELECTOR_2.Value);
+                SetLVAR("XMLVAR_Baro_Selector_HPA_2", A32NX_QNH_BARO_SELECTOR_2.Value);
             }
 
             if ((A32NX_ADF1_VOR1_SW_2).ValueChanged)
@@ -1655,6 +1661,8 @@ namespace FSUIPCWinFormsApp1
                 if (COMMAND_TO_EXIT.Value == 9)
                 {
                     ForceClose();
+                    // The connection is closed now, so nothing more runs in this tick.
+                    return;
                 }
             }
 
@@ -1832,12 +1840,12 @@ namespace FSUIPCWinFormsApp1
 
             if ((Fenix_QNH_KNOB_PUSH_2).ValueChanged)
             {
-                SetLVAR("S_FCU_EFIS2_BARO_STD", 1);
+                SetLVAR("S_FCU_EFIS2_BARO_STD", 0);
             }
 
             if ((Fenix_QNH_KNOB_PULL_2).ValueChanged)
             {
-                SetLVAR("S_FCU_EFIS2_BARO_STD", 0);
+                SetLVAR("S_FCU_EFIS2_BARO_STD", 1);
             }
 
             if ((Fenix_ADF1_VOR1_SW_2).ValueChanged)
@@ -3047,6 +3055,8 @@ namespace FSUIPCWinFormsApp1
                 if (COMMAND_TO_EXIT.Value == 9)
                 {
                     ForceClose();
+                    // The connection is closed now, so nothing more runs in this tick.
+                    return;
                 }
             }
 
