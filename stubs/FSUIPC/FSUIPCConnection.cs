@@ -145,7 +145,7 @@ namespace FSUIPC
             }
         }
 
-        static Dictionary<string, double> ReadLVars()
+        internal static Dictionary<string, double> ReadLVars()
         {
             Dictionary<string, double> lvars = new Dictionary<string, double>();
             foreach (string line in Lines("lvars").Where(l => l.Contains("=")))

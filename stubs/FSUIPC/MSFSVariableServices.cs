@@ -17,7 +17,7 @@ namespace FSUIPC
         /// </summary>
         public static void Reload()
         {
-            LVars.Load(FSUIPCConnection.Lines("lvars").Where(l => l.Contains("=")).Select(l => l.Substring(0, l.IndexOf('='))), n => new FsLVar(n));
+            LVars.Load(FSUIPCConnection.ReadLVars().Keys, n => new FsLVar(n));
             HVars.Load(FSUIPCConnection.Lines("hvars"), n => new FsHVar(n));
         }
     }
