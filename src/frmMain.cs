@@ -462,12 +462,12 @@ namespace FSUIPCWinFormsApp1
         Offset<byte> Fenix_BTN_LS_2_FILTER_ACTIVE = new Offset<byte>(0x6315);
 
         /// <summary>
-        /// Two-byte signed values at 0x6316, 0x6318, 0x631A and 0x631C, filled from the N_ display
-        /// LVars on each sync.
+        /// Two-byte values at 0x6316, 0x6318, 0x631A and 0x631C, filled from the N_ display LVars
+        /// on each sync. All are signed but the altitude, which runs above 32767.
         /// </summary>
         Offset<short> Fenix_ENC_IAS_VAlue = new Offset<short>(0x6316);
         Offset<short> Fenix_ENC_HDG_VAlue = new Offset<short>(0x6318);
-        Offset<short> Fenix_ENC_ALT_VAlue = new Offset<short>(0x631A);
+        Offset<UInt16> Fenix_ENC_ALT_VAlue = new Offset<UInt16>(0x631A);
         Offset<short> Fenix_ENC_VS_VAlue = new Offset<short>(0x631C);
 
         Offset<byte> Fenix_BTN_EFIS_L_CSTR = new Offset<byte>(0x6320);
@@ -958,6 +958,8 @@ namespace FSUIPCWinFormsApp1
                 // The timer is stopped before the modal box appears. MessageBox runs its own
                 // message loop, which would keep dispatching ticks against the failed connection.
                 timerMain.Stop();
+                // Closed so that the label shows it and timerConnection_Tick can open it again.
+                FSUIPCConnection.Close();
 
                 MessageBox.Show("Communication with FSUIPC Failed\n\n" + ex.Message, "FSUIPC", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 configureForm();
@@ -2736,9 +2738,9 @@ namespace FSUIPCWinFormsApp1
             // The display values are copied so the panel windows follow the sim.
             Fenix_ENC_IAS_VAlue.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_SPEED");
             Fenix_ENC_HDG_VAlue.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_HEADING");
-            // Altitude is read into a two-byte offset. See the ushort note in the encoder path for
-            // values above 32767.
-            Fenix_ENC_ALT_VAlue.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_ALTITUDE");
+            // Altitude is cast to ushort, as in the encoder path, so values above 32767 stay
+            // positive.
+            Fenix_ENC_ALT_VAlue.Value = (ushort)FSUIPCConnection.ReadLVar("N_FCU_ALTITUDE");
             Fenix_ENC_VS_VAlue.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_VS");
 
             // Offsets without a group name are read-backs for the panel. They go out with the

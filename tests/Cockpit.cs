@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using FSUIPC;
 using FSUIPCWinFormsApp1;
 using Xunit;
 
@@ -20,12 +22,28 @@ namespace FSUIPCWinFormsApp1.Tests
         public readonly string Sim = Path.Combine(Path.GetTempPath(), "sim-" + Guid.NewGuid().ToString("N"));
         public readonly frmMain Form;
 
+        /// <summary>
+        /// The message boxes shown, each closed as soon as it appears.
+        /// </summary>
+        public int Messages;
+
+        readonly Timer dismiss = new Timer { Interval = 50 };
+
         public Cockpit()
         {
             Environment.SetEnvironmentVariable("FSUIPC_SIM", Sim);
             Form = new frmMain();
             // With a window, Close() runs FormClosing as it does in the running program.
             IntPtr window = Form.Handle;
+            dismiss.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
+                {
+                    Messages++;
+                    box.Close();
+                }
+            };
+            dismiss.Start();
         }
 
         /// <summary>
@@ -115,8 +133,11 @@ namespace FSUIPCWinFormsApp1.Tests
 
         public void Dispose()
         {
+            dismiss.Dispose();
             Form.Close();
             Form.Dispose();
+            // Offsets outlive a closed connection, so this form's go before the next test's form.
+            ((IList)typeof(FSUIPCConnection).GetField("offsets", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             if (Directory.Exists(Sim))
             {
                 Directory.Delete(Sim, true);

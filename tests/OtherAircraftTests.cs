@@ -39,10 +39,13 @@ namespace FSUIPCWinFormsApp1.Tests
             }
         }
 
-        [Fact]
-        public void ExitCommandNineClosesTheFormAfterClearingTheSyncFlag()
+        [Theory]
+        [InlineData(1)]
+        [InlineData(3)]
+        [InlineData(6)]
+        public void ExitCommandNineClosesTheFormAfterClearingTheSyncFlag(byte aircraft)
         {
-            using (Cockpit cockpit = Cockpit.Start(1, ""))
+            using (Cockpit cockpit = Cockpit.Start(aircraft, ""))
             {
                 cockpit.Poke(0x6243, 5);
                 cockpit.Tick();
@@ -53,6 +56,8 @@ namespace FSUIPCWinFormsApp1.Tests
                 cockpit.Tick();
                 Assert.True(cockpit.Form.IsDisposed);
                 Assert.Equal(0, cockpit.Peek(0x63FF, 1)[0]);
+                // The handler stops there, with no failure on the closed connection.
+                Assert.Equal(0, cockpit.Messages);
             }
         }
     }

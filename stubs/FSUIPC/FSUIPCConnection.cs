@@ -29,10 +29,14 @@ namespace FSUIPC
         }
 
         /// <summary>
-        /// Throws while the simulator folder is not there.
+        /// Throws while the simulator folder is not there, and while the connection is open.
         /// </summary>
         public static void Open()
         {
+            if (IsOpen)
+            {
+                throw new InvalidOperationException("The connection to FSUIPC is already open.");
+            }
             string path = Path.GetFullPath(Environment.GetEnvironmentVariable("FSUIPC_SIM") ?? "sim");
             if (!Directory.Exists(path))
             {
@@ -48,12 +52,11 @@ namespace FSUIPC
         }
 
         /// <summary>
-        /// Ends the connection and drops all offsets.
+        /// Ends the connection. The offsets stay for the next Open.
         /// </summary>
         public static void Close()
         {
             IsOpen = false;
-            offsets.Clear();
         }
 
         public static void Process()
@@ -122,7 +125,7 @@ namespace FSUIPC
 
         /// <summary>
         /// Runs one call to the simulator. It throws when the connection is not open or the
-        /// simulator has gone, and a failed call leaves the connection closed.
+        /// simulator has gone, and the connection stays open until Close().
         /// </summary>
         internal static void Call(Action call)
         {
@@ -130,19 +133,11 @@ namespace FSUIPC
             {
                 throw new InvalidOperationException("The connection to FSUIPC is not open.");
             }
-            try
+            if (!Directory.Exists(folder))
             {
-                if (!Directory.Exists(folder))
-                {
-                    throw new IOException("The simulator has gone.");
-                }
-                call();
+                throw new IOException("The simulator has gone.");
             }
-            catch
-            {
-                IsOpen = false;
-                throw;
-            }
+            call();
         }
 
         internal static Dictionary<string, double> ReadLVars()
