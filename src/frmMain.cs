@@ -772,7 +772,7 @@ namespace FSUIPCWinFormsApp1
             // leggo valore dei Lvar
             A32NX_FCU_SPD_MANAGED_DOT.Value = (byte)FSUIPCConnection.ReadLVar("A32NX_FCU_SPD_MANAGED_DOT");
             A32NX_FCU_SPD_MANAGED_DASHES.Value = (byte)FSUIPCConnection.ReadLVar("A32NX_FCU_SPD_MANAGED_DASHES");
-            double SPD_Selected = (double)FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_SPEED_SELECTED");
+            double SPD_Selected = FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_SPEED_SELECTED");
 
             A32NX_FCU_HDG_MANAGED_DOT.Value = (byte)FSUIPCConnection.ReadLVar("A32NX_FCU_HDG_MANAGED_DOT");
             A32NX_FCU_HDG_MANAGED_DASHES.Value = (byte)FSUIPCConnection.ReadLVar("A32NX_FCU_HDG_MANAGED_DASHES");
@@ -848,7 +848,7 @@ namespace FSUIPCWinFormsApp1
             else
             {
                 // The angle is kept as a double until it is scaled by 10 after Process().
-                TempValue = (double)FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_FPA_SELECTED");
+                TempValue = FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_FPA_SELECTED");
             }
             // Update Simulatore MSFS 
 
@@ -882,7 +882,7 @@ namespace FSUIPCWinFormsApp1
                     {
                         A32nx_FCU_SPD_MACH_TOGGLE.Value= 0;
                         // Speed in knots is truncated to whole units.
-                        FCU_IAS.Value = (ushort)(SPD_Selected);
+                        FCU_IAS.Value = (ushort)SPD_Selected;
                     }
                 }
             }
@@ -1053,14 +1053,14 @@ namespace FSUIPCWinFormsApp1
             {
                 // The selected heading is passed as the control parameter, not as a separate
                 // write.
-                FSUIPCConnection.SendControlToFS(32781, (int)A32NX_AUTOPILOT_HEADING_SELECTED.Value);
+                FSUIPCConnection.SendControlToFS(32781, A32NX_AUTOPILOT_HEADING_SELECTED.Value);
                 // Sets the hold-off for the next five ticks. During that time SyncroSimData does
                 // not run, so 0x6318 is not refreshed from the sim meanwhile.
                 Delay = 5; // ritardo tra encoder
             }
             if ((A32NX_AUTOPILOT_VS_SELECTED).ValueChanged)
             {
-                FSUIPCConnection.SendControlToFS(32792, (int)A32NX_AUTOPILOT_VS_SELECTED.Value);
+                FSUIPCConnection.SendControlToFS(32792, A32NX_AUTOPILOT_VS_SELECTED.Value);
                 Delay = 5; // ritardo tra encoder
             }
 
@@ -1069,7 +1069,7 @@ namespace FSUIPCWinFormsApp1
             {
                 // Same scheme as heading. In Mach mode the offset holds Mach times 100, as
                 // SyncroSimData stores it.
-                FSUIPCConnection.SendControlToFS(32775, (int)FCU_IAS.Value);
+                FSUIPCConnection.SendControlToFS(32775, FCU_IAS.Value);
                 Delay = 5; // ritardo tra encoder
             }
 
@@ -2915,7 +2915,7 @@ namespace FSUIPCWinFormsApp1
             PMDG737ngx_COURSE2_Value.Value = (ushort)FSUIPCConnection.ReadLVar("ngx_CRSwindowR");
 
             double IAS_Value;
-            IAS_Value = (double)FSUIPCConnection.ReadLVar("ngx_SPDwindow");
+            IAS_Value = FSUIPCConnection.ReadLVar("ngx_SPDwindow");
             // Values below 1 are Mach and are scaled to hundredths, so 0.74 is sent as 74. This
             // replaces the raw cast written to the same offset a few lines up.
             if (IAS_Value < 1) { IAS_Value = IAS_Value * 100; }
