@@ -14,7 +14,7 @@ namespace FSUIPCWinFormsApp1
         /// Control number for AP 1 only. The other controls below are written as literals, so
         /// changing this constant moves only that one.
         /// </summary>
-        private const int events = 32768;
+        private const int A32NX_FCU_AP_1_CONTROL = 32768;
 
         #region FSUIPC Offsets
 
@@ -107,7 +107,7 @@ namespace FSUIPCWinFormsApp1
         Offset<byte> ESA_624F = new Offset<byte>("ChangeCheck", 0x624f);
         #endregion
 
-        #region Write B737
+        #region Write B747
         //The data type of your offset value - Byte/SByte/Short/UShort/Int/UInt/Long(or ulong)/Float/Double/String/IntPtr
         Offset<byte> ATHR_747 = new Offset<byte>("ChangeCheck", 0x6200);
 
@@ -205,7 +205,7 @@ namespace FSUIPCWinFormsApp1
         /// Eight-byte read. SyncroSimData divides it by 19975 into FCU_ALT.
         /// </summary>
         Offset<long> FCU_ALT_SIM = new Offset<long>("ChangeCheck", 0x818);
-        #endregion END Write B737
+        #endregion END Write B747
 
 
 
@@ -465,15 +465,15 @@ namespace FSUIPCWinFormsApp1
         /// Two-byte values at 0x6316, 0x6318, 0x631A and 0x631C, filled from the N_ display LVars
         /// on each sync. All are signed but the altitude, which runs above 32767.
         /// </summary>
-        Offset<short> Fenix_ENC_IAS_VAlue = new Offset<short>(0x6316);
-        Offset<short> Fenix_ENC_HDG_VAlue = new Offset<short>(0x6318);
-        Offset<UInt16> Fenix_ENC_ALT_VAlue = new Offset<UInt16>(0x631A);
-        Offset<short> Fenix_ENC_VS_VAlue = new Offset<short>(0x631C);
+        Offset<short> Fenix_ENC_IAS_Value = new Offset<short>(0x6316);
+        Offset<short> Fenix_ENC_HDG_Value = new Offset<short>(0x6318);
+        Offset<UInt16> Fenix_ENC_ALT_Value = new Offset<UInt16>(0x631A);
+        Offset<short> Fenix_ENC_VS_Value = new Offset<short>(0x631C);
 
         Offset<byte> Fenix_BTN_EFIS_L_CSTR = new Offset<byte>(0x6320);
         Offset<byte> Fenix_BTN_EFIS_L_WPT = new Offset<byte>(0x6321);
         Offset<byte> Fenix_BTN_EFIS_L_VORD = new Offset<byte>(0x6322);
-        Offset<byte> Fenix_BTN_EFIS_L_NBD = new Offset<byte>(0x6323);
+        Offset<byte> Fenix_BTN_EFIS_L_NDB = new Offset<byte>(0x6323);
         Offset<byte> Fenix_BTN_EFIS_L_ARPT = new Offset<byte>(0x6324);
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace FSUIPCWinFormsApp1
         Offset<byte> Fenix_BTN_EFIS_R_CSTR = new Offset<byte>(0x6330);
         Offset<byte> Fenix_BTN_EFIS_R_WPT = new Offset<byte>(0x6331);
         Offset<byte> Fenix_BTN_EFIS_R_VORD = new Offset<byte>(0x6332);
-        Offset<byte> Fenix_BTN_EFIS_R_NBD = new Offset<byte>(0x6333);
+        Offset<byte> Fenix_BTN_EFIS_R_NDB = new Offset<byte>(0x6333);
         Offset<byte> Fenix_BTN_EFIS_R_ARPT = new Offset<byte>(0x6334);
 
         Offset<UInt16> Fenix_EFIS_QNH_FO = new Offset<UInt16>("ChangeCheck", 0x6336);
@@ -765,7 +765,7 @@ namespace FSUIPCWinFormsApp1
 
         void SyncroSimData()
         {
-            double TempValue = 0;
+            double FPA_Selected = 0;
             // Marks syncing as active. It goes out with the Process() below.
             CPF2020_START.Value = 1;
 
@@ -839,8 +839,8 @@ namespace FSUIPCWinFormsApp1
                 A32NX_AUTOPILOT_HEADING_SELECTED.Value = (ushort)FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_HEADING_SELECTED");
             }
 
-            // In FPA mode the angle is kept in TempValue and only scaled into the VS offset after
-            // Process(). Otherwise the selected VS is stored directly.
+            // In FPA mode the angle is kept in FPA_Selected and only scaled into the VS offset
+            // after Process(). Otherwise the selected VS is stored directly.
             if(A32NX_FCU_VS_MANAGED_FPA.Value==0)
             {
                 A32NX_AUTOPILOT_VS_SELECTED.Value = (short)FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_VS_SELECTED");
@@ -848,7 +848,7 @@ namespace FSUIPCWinFormsApp1
             else
             {
                 // The angle is kept as a double until it is scaled by 10 after Process().
-                TempValue = FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_FPA_SELECTED");
+                FPA_Selected = FSUIPCConnection.ReadLVar("A32NX_AUTOPILOT_FPA_SELECTED");
             }
             // Update Simulatore MSFS 
 
@@ -890,20 +890,20 @@ namespace FSUIPCWinFormsApp1
             {
                 // The sign of the angle read picks the rounding direction. An angle of 0 takes
                 // this branch and stores 0.
-                if(TempValue>=0)
+                if(FPA_Selected>=0)
                 {
                     // The small nudge away from zero guards the truncating cast against binary
                     // rounding. 1.3 can be stored as 1.2999999, and times 10 that gives 12.999999,
                     // which casts to 12. With the nudge the result is 13.000001, which casts to
                     // 13.
-                    A32NX_AUTOPILOT_VS_SELECTED.Value = (short)((TempValue + 0.0000001) * 10.0);
+                    A32NX_AUTOPILOT_VS_SELECTED.Value = (short)((FPA_Selected + 0.0000001) * 10.0);
                 }
 
-                if (TempValue < 0)
+                if (FPA_Selected < 0)
                 {
                     // Same nudge for negative angles. The cast truncates toward zero, so -1.3
                     // becomes -13 instead of -12.
-                    A32NX_AUTOPILOT_VS_SELECTED.Value = (short)((TempValue - 0.0000001) * 10.0);
+                    A32NX_AUTOPILOT_VS_SELECTED.Value = (short)((FPA_Selected - 0.0000001) * 10.0);
                 }
             }
 
@@ -979,7 +979,7 @@ namespace FSUIPCWinFormsApp1
             {
                 // Any change of the panel byte, up or down, sends the control once with parameter
                 // 1. The byte's value itself is not looked at.
-                FSUIPCConnection.SendControlToFS(events, 1);
+                FSUIPCConnection.SendControlToFS(A32NX_FCU_AP_1_CONTROL, 1);
             }
             if ((A32NX_FCU_AP_2_PUSH).ValueChanged)
             {
@@ -1571,12 +1571,12 @@ namespace FSUIPCWinFormsApp1
                 // writes 5003.
                 if (Fenix_INC_FO_QNH_From_HD.Value != 0)
                 {
-                    temp_N_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS2_BARO");
+                    temp_E_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS2_BARO");
                     FSUIPCConnection.Process();
                     // Only the FO baro encoder count is changed here. The display value is
                     // refreshed by the next sync.
-                    temp_N_FCU = temp_N_FCU + Fenix_INC_FO_QNH_From_HD.Value;
-                    SetLVAR("E_FCU_EFIS2_BARO", temp_N_FCU);
+                    temp_E_FCU = temp_E_FCU + Fenix_INC_FO_QNH_From_HD.Value;
+                    SetLVAR("E_FCU_EFIS2_BARO", temp_E_FCU);
                     Thread.Sleep(100);
                     Delay = 5;
                     // Clearing the byte lets the same step count, sent twice, register as a second
@@ -1589,10 +1589,10 @@ namespace FSUIPCWinFormsApp1
             {
                 if (Fenix_DEC_FO_QNH_From_HD.Value != 0)
                 {
-                    temp_N_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS2_BARO");
+                    temp_E_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS2_BARO");
                     FSUIPCConnection.Process();
-                    temp_N_FCU = temp_N_FCU - Fenix_DEC_FO_QNH_From_HD.Value;
-                    SetLVAR("E_FCU_EFIS2_BARO", temp_N_FCU);
+                    temp_E_FCU = temp_E_FCU - Fenix_DEC_FO_QNH_From_HD.Value;
+                    SetLVAR("E_FCU_EFIS2_BARO", temp_E_FCU);
                     Thread.Sleep(100);
                     Delay = 5;
                     Fenix_DEC_FO_QNH_From_HD.Value = 0;
@@ -1602,12 +1602,12 @@ namespace FSUIPCWinFormsApp1
             {
                 if (Fenix_INC_CP_QNH_From_HD.Value != 0)
                 {
-                    temp_N_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS1_BARO");
+                    temp_E_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS1_BARO");
                     FSUIPCConnection.Process();
                     // Captain baro steps work the same way as the first officer's: the count is
                     // added to the encoder and the byte is then cleared.
-                    temp_N_FCU = temp_N_FCU + Fenix_INC_CP_QNH_From_HD.Value;
-                    SetLVAR("E_FCU_EFIS1_BARO", temp_N_FCU);
+                    temp_E_FCU = temp_E_FCU + Fenix_INC_CP_QNH_From_HD.Value;
+                    SetLVAR("E_FCU_EFIS1_BARO", temp_E_FCU);
                     Thread.Sleep(100);
                     Delay = 5;
                     Fenix_INC_CP_QNH_From_HD.Value = 0;
@@ -1617,11 +1617,11 @@ namespace FSUIPCWinFormsApp1
             {
                 if (Fenix_DEC_CP_QNH_From_HD.Value != 0)
                 {
-                    temp_N_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS1_BARO");
+                    temp_E_FCU = (short)FSUIPCConnection.ReadLVar("E_FCU_EFIS1_BARO");
                     FSUIPCConnection.Process();
                     // A decrement subtracts the step count. E = 5000 with DEC = 2 writes 4998.
-                    temp_N_FCU = temp_N_FCU - Fenix_DEC_CP_QNH_From_HD.Value;
-                    SetLVAR("E_FCU_EFIS1_BARO", temp_N_FCU);
+                    temp_E_FCU = temp_E_FCU - Fenix_DEC_CP_QNH_From_HD.Value;
+                    SetLVAR("E_FCU_EFIS1_BARO", temp_E_FCU);
                     Thread.Sleep(100);
                     Delay = 5;
                     Fenix_DEC_CP_QNH_From_HD.Value = 0;
@@ -2710,8 +2710,8 @@ namespace FSUIPCWinFormsApp1
         {
             // Both inch readings start at 0, so a selector that changes between the read and the
             // scaling step stores 0.
-            float Temp_E_FCU = 0;
-            float Temp_E_FCU2 = 0;
+            float QNH_Inch_CP = 0;
+            float QNH_Inch_FO = 0;
             CPF2020_START.Value = 1;
 
             // A nonzero selector reads hPa directly. 0 reads inches into a float, which is scaled
@@ -2724,7 +2724,7 @@ namespace FSUIPCWinFormsApp1
             }
             else
             {
-                Temp_E_FCU2 = (float)FSUIPCConnection.ReadLVar("N_FCU_EFIS2_BARO_INCH");
+                QNH_Inch_FO = (float)FSUIPCConnection.ReadLVar("N_FCU_EFIS2_BARO_INCH");
             }
             if (Fenix_QNH_BARO_SELECTOR_1.Value != 0)
             {
@@ -2732,16 +2732,16 @@ namespace FSUIPCWinFormsApp1
             }
             else
             {
-                Temp_E_FCU = (float)FSUIPCConnection.ReadLVar("N_FCU_EFIS1_BARO_INCH");
+                QNH_Inch_CP = (float)FSUIPCConnection.ReadLVar("N_FCU_EFIS1_BARO_INCH");
             }
 
             // The display values are copied so the panel windows follow the sim.
-            Fenix_ENC_IAS_VAlue.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_SPEED");
-            Fenix_ENC_HDG_VAlue.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_HEADING");
+            Fenix_ENC_IAS_Value.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_SPEED");
+            Fenix_ENC_HDG_Value.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_HEADING");
             // Altitude is cast to ushort, as in the encoder path, so values above 32767 stay
             // positive.
-            Fenix_ENC_ALT_VAlue.Value = (ushort)FSUIPCConnection.ReadLVar("N_FCU_ALTITUDE");
-            Fenix_ENC_VS_VAlue.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_VS");
+            Fenix_ENC_ALT_Value.Value = (ushort)FSUIPCConnection.ReadLVar("N_FCU_ALTITUDE");
+            Fenix_ENC_VS_Value.Value = (short)FSUIPCConnection.ReadLVar("N_FCU_VS");
 
             // Offsets without a group name are read-backs for the panel. They go out with the
             // Process() at the end of this method.
@@ -2782,13 +2782,13 @@ namespace FSUIPCWinFormsApp1
             Fenix_BTN_EFIS_L_CSTR.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS1_CSTR");
             Fenix_BTN_EFIS_L_WPT.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS1_WPT");
             Fenix_BTN_EFIS_L_VORD.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS1_VORD");
-            Fenix_BTN_EFIS_L_NBD.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS1_NDB");
+            Fenix_BTN_EFIS_L_NDB.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS1_NDB");
             Fenix_BTN_EFIS_L_ARPT.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS1_ARPT");
 
             Fenix_BTN_EFIS_R_CSTR.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS2_CSTR");
             Fenix_BTN_EFIS_R_WPT.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS2_WPT");
             Fenix_BTN_EFIS_R_VORD.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS2_VORD");
-            Fenix_BTN_EFIS_R_NBD.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS2_NDB");
+            Fenix_BTN_EFIS_R_NDB.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS2_NDB");
             Fenix_BTN_EFIS_R_ARPT.Value = (byte)FSUIPCConnection.ReadLVar("I_FCU_EFIS2_ARPT");
 
             // The annunciator lamp bytes use the ChangeCheck group, so they are written by the
@@ -2848,13 +2848,13 @@ namespace FSUIPCWinFormsApp1
             if (Fenix_QNH_BARO_SELECTOR_1.Value == 0)
             {
                 // Inches are stored in hundredths, so 29.92 is sent as 2992.
-                Temp_E_FCU = Temp_E_FCU * 100;
-                Fenix_EFIS_QNH_CP.Value = (ushort)Temp_E_FCU;
+                QNH_Inch_CP = QNH_Inch_CP * 100;
+                Fenix_EFIS_QNH_CP.Value = (ushort)QNH_Inch_CP;
             }
             if (Fenix_QNH_BARO_SELECTOR_2.Value == 0)
             {
-                Temp_E_FCU2 = Temp_E_FCU2 * 100;
-                Fenix_EFIS_QNH_FO.Value = (ushort)Temp_E_FCU2;
+                QNH_Inch_FO = QNH_Inch_FO * 100;
+                Fenix_EFIS_QNH_FO.Value = (ushort)QNH_Inch_FO;
             }
 
 
